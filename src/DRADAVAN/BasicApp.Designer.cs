@@ -75,6 +75,7 @@ namespace DRADAVAN
             // 
             // MS_MainMenu
             // 
+            this.MS_MainMenu.AutoSize = false;
             this.MS_MainMenu.Dock = System.Windows.Forms.DockStyle.None;
             this.MS_MainMenu.GripStyle = System.Windows.Forms.ToolStripGripStyle.Visible;
             this.MS_MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
