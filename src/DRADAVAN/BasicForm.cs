@@ -24,10 +24,13 @@ namespace DRADAVAN
         }  // public Globals Globals
 
         /// <summary>
-        /// Starts with empty status and error lines.
+        /// Starts with empty status and error lines, in front of the controls that a derived
+        /// form placed over them.
         /// </summary>
         protected void Initialize_Base()
         {
+            L_Status.BringToFront();
+            L_Error.BringToFront();
             DisplayFunction("", null);
             DisplayStatusError(null, null);
         }  // protected void Initialize_Base()
