@@ -59,10 +59,11 @@ namespace DRADAVAN
         public static String FindFile(String theFilename, String theFirstDirectory, String theSecondDirectory, String theThirdDirectory, int theDepth)
         {
             String aResult = "";
+            if (String.IsNullOrEmpty(theFilename)) return aResult;
             String[] aDirectories = { theFirstDirectory, theSecondDirectory, theThirdDirectory, m_ConfigFileDirectory };
             foreach (String aDirectory in aDirectories)
             {
-                if (String.IsNullOrEmpty(aDirectory) || String.IsNullOrEmpty(theFilename)) continue;
+                if (String.IsNullOrEmpty(aDirectory)) continue;
                 aResult = FindFileIn(theFilename, aDirectory, theDepth);
                 if (aResult.Length > 0) break;
             }
