@@ -33,6 +33,17 @@ namespace Tests
             return aPath;
         }
 
+        /// <summary>
+        /// Two running instances of the program theName.
+        /// </summary>
+        static void StartTwo(string theName)
+        {
+            string aPath = Program(theName);
+            Process.Start(aPath, "30");
+            Process.Start(aPath, "30");
+            Thread.Sleep(300);
+        }
+
         static int Running(string theName)
         {
             Thread.Sleep(300);
@@ -122,10 +133,7 @@ namespace Tests
         [Fact]
         public void CloseAndStopEndEveryInstance()
         {
-            string aPath = Program("aclose");
-            Process.Start(aPath, "30");
-            Process.Start(aPath, "30");
-            Thread.Sleep(300);
+            StartTwo("aclose");
             string aList = Run("[Applications]\nC.Name=Charlie\nC.Exe=aclose\n[Actions]\nCLOSE C\nSTOP C\n");
             Assert.Contains("Closed:          APP=C, Name=Charlie \r\nClosed:          APP=C, Name=Charlie \r\nNOT Running:     APP=C, Name=Charlie \r\n", aList);
             Assert.Equal(0, Running("aclose"));
@@ -134,10 +142,7 @@ namespace Tests
         [Fact]
         public void KillEndsTheFirstInstanceOnly()
         {
-            string aPath = Program("akill");
-            Process.Start(aPath, "30");
-            Process.Start(aPath, "30");
-            Thread.Sleep(300);
+            StartTwo("akill");
             try
             {
                 string aList = Run("[Applications]\nK.Name=Kilo\nK.Exe=akill\nN.Name=Nobody\n[Actions]\nKILL K\nKILL N\n");

@@ -32,7 +32,6 @@ namespace DRADAVAN
             L_Status.BringToFront();
             L_Error.BringToFront();
             DisplayFunction("", null);
-            DisplayStatusError(null, null);
         }  // protected void Initialize_Base()
 
         /// <summary>
