@@ -143,10 +143,12 @@ namespace Tests
         public void KillEndsTheFirstInstanceOnly()
         {
             StartTwo("akill");
+            // This one ends during its Delay.Before.
+            Process.Start(Program("akshort"), "1.5");
             try
             {
-                string aList = Run("[Applications]\nK.Name=Kilo\nK.Exe=akill\nN.Name=Nobody\n[Actions]\nKILL K\nKILL N\n");
-                Assert.Contains("Killed:          APP=K, Name=Kilo \r\nNOT Found:       APP=N, Name=Nobody \r\n", aList);
+                string aList = Run("[Applications]\nK.Name=Kilo\nK.Exe=akill\nN.Name=Nobody\nS.Name=Short\nS.Exe=akshort\nS.Delay.Before=2500\n[Actions]\nKILL K\nKILL N\nKILL S\n");
+                Assert.Contains("Killed:          APP=K, Name=Kilo \r\nNOT Found:       APP=N, Name=Nobody \r\nKill Failed:     APP=S, Name=Short \r\n", aList);
                 Assert.Equal(1, Running("akill"));
             }
             finally
@@ -167,6 +169,16 @@ namespace Tests
             });
             string aList = Run(c_Menu);
             Assert.Contains("MENU Pick\r\nREM picked two\r\nREM after\r\n", aList);
+
+            // A later menu closed by its close box runs nothing, though YES was pressed before.
+            UI.Answer(m =>
+            {
+                UI.Answer(n => { ((RadioButton)n.Controls["one"]).Checked = true; n.Close(); });
+                ((RadioButton)m.Controls["two"]).Checked = true;
+                UI.Click(m.Controls["B_YES"]);
+            });
+            aList = Run(c_Menu.Replace("REM after", "MENU Pick\nREM after"));
+            Assert.Contains("REM picked two\r\nMENU Pick\r\nREM after\r\n", aList);
         }
 
         [Fact]
@@ -192,9 +204,10 @@ namespace Tests
         [Fact]
         public void ExitClosesTheProgramAndSavesTheWindow()
         {
-            Form f = UI.Start("[Display]\nCurrentSize=2\nForm.Width.2=420\nForm.Height.2=230\n[Actions]\nREM before\nEXIT\n");
+            Form f = UI.Start("[Display]\nCurrentSize=2\nForm.Width.2=420\nForm.Height.2=230\n[Actions]\nREM before\nEXIT\nREM after\n");
             Application.DoEvents();
             Assert.False(f.Visible);
+            Assert.DoesNotContain("REM after", UI.List(f));
             IniConfigFile aIni = new IniConfigFile(UI.Config);
             Assert.Equal("420", aIni.GetParameter("Display", "Form.Width.2"));
             Assert.Equal("6", aIni.GetParameter("Display", "Sizes"));
@@ -241,10 +254,16 @@ namespace Tests
             UI.Get<Button>(f, "B_SIZE").PerformClick();
             Assert.Equal("480", aIni.GetParameter("Display", "Form.Width.2"));
 
+            // Lowering the count below the selected slot leaves count mode on the last slot.
+            UI.Click(aWheel, MouseButtons.Right);
+            aWheel.Value = 1;
+            UI.Click(aWheel, MouseButtons.Right);
+            Assert.Equal(1, aWheel.Value);
+
             // Closing saves the slot too.
             f.Size = new Size(490, 270);
             f.Close();
-            Assert.Equal("270", aIni.GetParameter("Display", "Form.Height.2"));
+            Assert.Equal("270", aIni.GetParameter("Display", "Form.Height.1"));
         }
     }
 }

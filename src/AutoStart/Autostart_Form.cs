@@ -488,6 +488,8 @@ namespace AutoStart
         private void PerformAction_Exit(string theArguments)
             {
             this.Update();
+            // The lines still pending are dropped, so nothing runs after EXIT.
+            m_CommandStack.Clear();
             // Closing through Application.Exit raises FormClosing, so the settings are still
             // saved.
             Application.Exit();
@@ -530,10 +532,18 @@ namespace AutoStart
                 else
                     {
                     Thread.Sleep(delay_before);
-                    theProcess.Kill();
-                    Thread.Sleep(delay_after);
-                    result = 1;
-                    incomplete += "Killed:          ";
+                    // The process may have exited during the delay, or refuse to be killed.
+                    try
+                        {
+                        theProcess.Kill();
+                        Thread.Sleep(delay_after);
+                        result = 1;
+                        incomplete += "Killed:          ";
+                        }
+                    catch (Exception)
+                        {
+                        incomplete += "Kill Failed:     ";
+                        }
                     }
                 }
 
@@ -814,8 +824,10 @@ namespace AutoStart
                     ProcessStartInfo startInfo;
 
                     string directory = Path.GetDirectoryName(theApplicationPath);
-                    // Changes the whole process's current directory to the application's folder.
-                    // This setting stays in effect for every later relative path in this program.
+                    // Changes the whole process's current directory to the application's folder
+                    // while it starts. The previous one is restored below, so later relative
+                    // paths, such as the config file's, keep their meaning.
+                    string previous = Directory.GetCurrentDirectory();
                     Directory.SetCurrentDirectory(directory);
                     string current = Directory.GetCurrentDirectory();
 
@@ -876,6 +888,7 @@ namespace AutoStart
                             application_started = false;
                             }
                         }
+                    Directory.SetCurrentDirectory(previous);
                     }
                 else
                     {
@@ -917,7 +930,10 @@ namespace AutoStart
                 m_Menu.FormClosing += new System.Windows.Forms.FormClosingEventHandler(m_Menu_FormClosing);
                 m_Menu.FormClosed += new System.Windows.Forms.FormClosedEventHandler(m_Menu_FormClosed);
                 m_Menu.Load += new System.EventHandler(m_Menu_Load);
+                // Only a YES pressed in this menu counts.
+                m_MenuButton = "";
                 m_Menu.ShowDialog();
+                m_Menu.Dispose();
                 }
             else
                 {
@@ -1085,6 +1101,9 @@ namespace AutoStart
                 max_height = Math.Max(max_height, (radioButton.Location.Y + radioButton.Height));
                 theMenu.Controls.Add(radioButton);
                 }
+
+            // The menu form does not own the font and the tool tip, so they go with it.
+            m_Menu.Disposed += delegate { myToolTip.Dispose(); myFont.Dispose(); };
 
             X_Size = max_width + 10;
             // C_FormWidthMargin (40) is reused here as extra height for the title bar and border.
@@ -1273,7 +1292,8 @@ namespace AutoStart
             TW_SIZE.Minimum = 0;
             string incomplete;
             TW_SIZE.Maximum = (decimal)Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_DisplaySection, C_Sizes, true), C_Default_Sizes);
-            TW_SIZE.Value = (decimal)Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_DisplaySection, C_CurrentSize, true), C_Default_Sizes);
+            // A current slot above the maximum, left by lowering the count, gives the last slot.
+            TW_SIZE.Value = Math.Min(TW_SIZE.Maximum, (decimal)Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_DisplaySection, C_CurrentSize, true), C_Default_Sizes));
 
             LoadConfig_FormLocation();
             LoadConfig_FormSize();
