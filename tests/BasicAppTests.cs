@@ -151,13 +151,15 @@ namespace Tests
             const string aDivider = ";=====\n";
             UI.WriteIni(UI.Config, "\n" + aDivider + "[Display]\nSizes=3\n\n" + aDivider + "[Actions]\nREM kept\n");
             string aSections = Path.Combine(UI.Dir, "sections.ini");
-            UI.WriteIni(aSections, "; exported sections\n\n" + aDivider + "[Display]\nSizes=2\n");
+            // [New] has no divider above it, and the config file lacks it.
+            UI.WriteIni(aSections, "; exported sections\n\n" + aDivider + "[Display]\nSizes=2 ; two\n[New]\nKey=1\n");
             UI.Answer(d => UI.Choose(d, aSections));
             UI.Get<ToolStripMenuItem>(f, "importConfigSectionsToolStripMenuItem").PerformClick();
             Assert.Equal("IMPORT Config File Sections: Config File Sections IMPORTED", UI.Status(f));
             IniConfigFile aIni = new IniConfigFile(UI.Config);
+            Assert.StartsWith("\r\n;=====\r\n[Display]\r\nSizes=2 ; two\r\n;=====\r\n[Actions]\r\nREM kept\r\n", File.ReadAllText(UI.Config));
             Assert.Equal("2", aIni.GetParameter("Display", "Sizes"));
-            Assert.Equal("REM kept", aIni.GetSectionLines("Actions", UI.Config)[0]);
+            Assert.Equal("1", aIni.GetParameter("New", "Key"));
             f.Close();
         }
 

@@ -54,6 +54,12 @@ namespace Tests
             aIni.SetParameter("Gone", "", "", "", 33, false);
             Assert.Equal(aStamped, Text(aIni));
             Assert.False(aIni.SectionExists("Gone"));
+
+            // Without a divider above it, only the section goes.
+            aIni.SetParameter("Kept", "A", "1", "note", 33, false);
+            File.AppendAllText(aIni.ConfigFilename, "[Bare]\r\nB=2\r\n");
+            aIni.SetParameter("Bare", "", "", "", 33, false);
+            Assert.EndsWith("[Kept]\r\nA=1\t\t\t\t; note\r\n", Text(aIni));
         }
 
         [Fact]
@@ -90,6 +96,9 @@ namespace Tests
             aIni.Backup();
             Assert.False(File.ReadAllText(Path.Combine(UI.Dir, "Config(1).ini")).Contains("[Later]"));
             Assert.Equal(Text(aIni), File.ReadAllText(Path.Combine(UI.Dir, "Config(2).ini")));
+            // A name given that exists is overwritten.
+            aIni.Backup(Path.Combine(UI.Dir, "Config(1).ini"));
+            Assert.Equal(Text(aIni), File.ReadAllText(Path.Combine(UI.Dir, "Config(1).ini")));
 
             aIni.Delete();
             Assert.False(File.Exists(aIni.ConfigFilename));

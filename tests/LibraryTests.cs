@@ -112,9 +112,9 @@ namespace Tests
 
             HTML.m_URL = "127.0.0.1:" + FreePort() + "/";
             string aFailed = "";
-            Assert.Equal(AppErrorCode.APP_OK, HTML.HTML_Get(ref aFailed));
-            // The error stands between the URL line and the last good page.
-            Assert.Matches("^URL=http://" + HTML.m_URL + "\r\n.+\r\n<p>page one</p>$", aFailed);
+            Assert.Equal(AppErrorCode.APP_Error_Exception, HTML.HTML_Get(ref aFailed));
+            // The error follows the URL line; Show and the proxy still have the last good page.
+            Assert.Matches("^URL=http://" + HTML.m_URL + "\r\n.+\r\n$", aFailed);
 
             string aShown = "", aProxy = "";
             HTML.HTML_Show(ref aShown);
@@ -126,7 +126,7 @@ namespace Tests
         [Fact]
         public void HtmlGetHttpsReturnsTheBodyOrAnError()
         {
-            HTML.m_HtmlString = "";
+            HTML.m_HtmlString = "older page";
             string aURL, aResult = "";
             using (Serve("secure body", out aURL))
                 Assert.Equal(AppErrorCode.APP_OK, HTML.HTML_GetHttps(ref aResult, "http://" + aURL));

@@ -514,18 +514,25 @@ namespace DRADAVAN
                 // The next search starts past this match, so the same header is not collected
                 // twice.
                 sectionPosition = pos + 1;
-                // BACKUP TO START OF LINE
-                while (theSections.Substring(pos, 1) != ";")
-                    pos--;
-                alSectionPositions.Add(pos);
+                // BACKUP TO THE START OF ITS BLOCK
+                alSectionPositions.Add(BlockStart(theSections, pos));
             }// while looking for sections
             foreach (int apos in alSectionPositions)
                 ImportSection(ref theSections, ref theConfigFile, apos);
         }
         /// <summary>
+        /// Where the block of the header whose "\r\n[" is at theHeader starts: at the CRLF before
+        /// the ';' line right above the header, or at theHeader when there is no such line.
+        /// </summary>
+        private static int BlockStart(string theText, int theHeader)
+        {
+            int aLineAbove = theText.LastIndexOf('\n', Math.Max(theHeader - 1, 0)) + 1;
+            return (aLineAbove >= 2 && theText.Substring(aLineAbove, 1) == ";") ? aLineAbove - 2 : theHeader;
+        }  // BlockStart()
+        /// <summary>
         /// Replaces one block of the config text with the matching block from theSections. A block
-        /// runs from the ';' line before its "\r\n[Name]" header up to the ';' line before the next
-        /// header, or to the end of the text. The header must already exist in theConfigFile.
+        /// runs from its start (see BlockStart) up to the start of the next header's block, or to
+        /// the end of the text. A header that theConfigFile lacks is added at its end.
         /// </summary>
         private void ImportSection(ref string theSections, ref string theConfigFile, int theSectionPosition)
         {
@@ -540,33 +547,19 @@ namespace DRADAVAN
             sectionIncluded = theSections.Substring(sectionIncludedStart, sectionIncludedEnd - sectionIncludedStart + 1);
             // END OF SECTION
             endSectionPosition = theSections.IndexOf("\r\n[", sectionIncludedEnd);
-            // Stepping back stops at the nearest ';', so a ';' line inside this block's body ends
-            // the copied block there.
-            while (endSectionPosition >= 0)
-            {
-                if (theSections.Substring(endSectionPosition, 1) == ";")
-                    break;
-                endSectionPosition--;
-            }
+            if (endSectionPosition >= 0)
+                endSectionPosition = BlockStart(theSections, endSectionPosition);
 
             int sectionExcludedStart, sectionExcludedEnd;
             // This lookup uses the current, already-updated text, since each earlier replacement
             // shifts every later position.
             sectionExcludedStart = theConfigFile.IndexOf(sectionIncluded);
-            while (sectionExcludedStart >= 0)
-            {
-                if (theConfigFile.Substring(sectionExcludedStart, 1) == ";")
-                    break;
-                sectionExcludedStart--;
-            }
+            // A missing header starts at the end, so its block is added there.
+            sectionExcludedStart = sectionExcludedStart < 0 ? theConfigFile.Length : BlockStart(theConfigFile, sectionExcludedStart);
             sectionExcludedEnd = theConfigFile.IndexOf("]", sectionExcludedStart);
-            configFileSectionEnd = theConfigFile.IndexOf("\r\n[", sectionExcludedEnd);
-            while (configFileSectionEnd >= 0)
-            {
-                if (theConfigFile.Substring(configFileSectionEnd, 1) == ";")
-                    break;
-                configFileSectionEnd--;
-            }
+            configFileSectionEnd = sectionExcludedEnd < 0 ? -1 : theConfigFile.IndexOf("\r\n[", sectionExcludedEnd);
+            if (configFileSectionEnd >= 0)
+                configFileSectionEnd = BlockStart(theConfigFile, configFileSectionEnd);
             string sectionContents;
 
             if (endSectionPosition >= 0)
@@ -579,9 +572,8 @@ namespace DRADAVAN
             }
             if (configFileSectionEnd >= 0)
             {
-                // The kept tail starts one character before the ';' that opens the following
-                // block.
-                theConfigFile = theConfigFile.Substring(0, sectionExcludedStart) + sectionContents + theConfigFile.Substring(configFileSectionEnd - 1);
+                // The kept tail starts with the following block.
+                theConfigFile = theConfigFile.Substring(0, sectionExcludedStart) + sectionContents + theConfigFile.Substring(configFileSectionEnd);
             }
             else
             {

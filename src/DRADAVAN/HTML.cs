@@ -23,8 +23,8 @@ namespace DRADAVAN
         public static string AddHttpPrefix(string theURL)
         {
             // Add the http string if it is needed
-            if (Regex.IsMatch(theURL, "http://", RegexOptions.IgnoreCase)) return theURL;
-            else if (Regex.IsMatch(theURL, "https://", RegexOptions.IgnoreCase)) return theURL;
+            if (Regex.IsMatch(theURL, "^http://", RegexOptions.IgnoreCase)) return theURL;
+            else if (Regex.IsMatch(theURL, "^https://", RegexOptions.IgnoreCase)) return theURL;
             else return "http://" + theURL;
         }  // public AddHttpPrefix()
 
@@ -45,19 +45,17 @@ namespace DRADAVAN
 
             try
             {
-                // On failure m_HtmlString keeps its previous content, so the text of the last good
-                // download is appended after the error message.
+                // On failure m_HtmlString keeps its previous content, the last good download.
                 m_HtmlString = m_WebClient.DownloadString(aURL);
             }
             catch (System.Exception ex)
             {
                 theResultString = theResultString + ex.Message + "\r\n";
+                return AppErrorCode.APP_Error_Exception;
             }
 
             theResultString = theResultString + m_HtmlString;
 
-            // Returns APP_OK even when the download threw; the error appears only as text in
-            // theResultString.
             return AppErrorCode.APP_OK;
         }  // HTML_Get()
         /// <summary>
@@ -108,7 +106,7 @@ namespace DRADAVAN
                 Stream anotherStream = aResponse.GetResponseStream();
                 StreamReader anotherSreader = new StreamReader(anotherStream, Encoding.UTF8);
 
-                theResultString = theResultString + anotherSreader.ReadToEnd();
+                m_HtmlString = anotherSreader.ReadToEnd();
                 aResponse.Close();
                 anotherSreader.Close();
             }
@@ -118,8 +116,7 @@ namespace DRADAVAN
                 return AppErrorCode.APP_Error_Exception;
             }
 
-            // After the body, the shared m_HtmlString is appended too, so the output can contain
-            // both this response and an older page.
+            // The body is kept as the shared page, as HTML_Get keeps its download.
             theResultString = theResultString + m_HtmlString;
 
             return AppErrorCode.APP_OK;
@@ -150,7 +147,7 @@ namespace DRADAVAN
                 Stream anotherStream = aResponse.GetResponseStream();
                 StreamReader anotherSreader = new StreamReader(anotherStream, Encoding.UTF8);
 
-                theResult = theResult + anotherSreader.ReadToEnd();
+                m_HtmlString = anotherSreader.ReadToEnd();
                 aResponse.Close();
                 anotherSreader.Close();
             }

@@ -144,7 +144,7 @@ namespace DRADAVAN
             }
 
             // Overwrite the existing file is an update is required
-            File.Copy(aConfigFilename, aBackupName);
+            File.Copy(aConfigFilename, aBackupName, true);
 
         } // public void Backup()
 
@@ -398,16 +398,17 @@ namespace DRADAVAN
             if (aSectionStringOffset >= 0)
             {
                 int aSectionHeaderOffset = -1;
-                // Scans back from the section header to the nearest ';', taken to be the end of
-                // its divider line.
+                // Scans back from the section header through the line above it. A ';' that opens
+                // that line is taken to be the start of its divider line; with none, nothing is cut.
                 for (int j = aSectionStringOffset; j >= 0; j--)
                 {
                     String aLine = aBuffer.Substring(j, 1);
-                    if (aLine == ";")
+                    if (aLine == ";" && (j == 0 || aBuffer.Substring(j - 1, 1) == "\n"))
                     {
                         aSectionHeaderOffset = j;
                         break;
                     }
+                    if (aLine == "\n" && j < aSectionStringOffset - 1) break;
                 }
 
                 // Remove the Section Comments before the Section Definition
@@ -545,8 +546,9 @@ namespace DRADAVAN
             aBuffer.Clear();
             for (i = 0; ; i++)
             {
-                // Check to see if the section name has been stored in the buffer
-                if (aSourceBuffer[i] == 0)
+                // Check to see if the section name has been stored in the buffer; a NUL at the
+                // start means there are none
+                if (i > 0 && aSourceBuffer[i] == 0)
                 {
                     // Save the section name
                     aSection = aBuffer.ToString();
@@ -617,8 +619,9 @@ namespace DRADAVAN
             Boolean aKeyStop = true;
             for (i = 0; ; i++)
             {
-                // Check to see if the section name has been stored in the buffer
-                if (aSourceBuffer[i] == 0)
+                // Check to see if the section name has been stored in the buffer; a NUL at the
+                // start means there are none
+                if (i > 0 && aSourceBuffer[i] == 0)
                 {
                     // Save the section name
                     aKey = aBuffer.ToString();
@@ -928,7 +931,7 @@ namespace DRADAVAN
                 k = aSection.IndexOf('\r', j);
                 if (k < 0)
                 {
-                    aStringList[i] = aSection.Substring(j);
+                    aStringList[i] = theCommentIsIncluded ? aSection.Substring(j) : StripComments(aSection.Substring(j));
                     break;
                 }
                 if (k > aSection.Length)
