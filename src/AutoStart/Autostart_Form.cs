@@ -503,23 +503,23 @@ namespace AutoStart
         private int KillProcess(string theName)
             {
             int result = 0;
-            string incomplete;
+            string log_line;
 
             string app_name = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Name", true);
             string app_exe = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Exe", true);
             string app_target = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Target", true);
             string app_arguments = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Arguments", true);
 
-            int delay_before = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.Before", true), m_DefaultDelayBefore);
-            int delay_after = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.After", true), m_DefaultDelayAfter);
+            int delay_before = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.Before", true), m_DefaultDelayBefore);
+            int delay_after = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.After", true), m_DefaultDelayAfter);
             
-            incomplete = "";
+            log_line = "";
 
             // An application with no ".Exe" entry in the Applications section is reported as not
             // found.
             if (!(app_exe.Length > 0))
                 {
-                incomplete += "NOT Found:       ";
+                log_line += "NOT Found:       ";
                 }
             else
                 {
@@ -527,7 +527,7 @@ namespace AutoStart
                 Process theProcess = Ctrl.FindProcessByExecutableName(Path.GetFileNameWithoutExtension(app_exe), C_DirectoryLevel, false);
                 if (theProcess == null)
                     {
-                    incomplete += "NOT Running:     ";
+                    log_line += "NOT Running:     ";
                     }
                 else
                     {
@@ -538,21 +538,21 @@ namespace AutoStart
                         theProcess.Kill();
                         Thread.Sleep(delay_after);
                         result = 1;
-                        incomplete += "Killed:          ";
+                        log_line += "Killed:          ";
                         }
                     catch (Exception)
                         {
-                        incomplete += "Kill Failed:     ";
+                        log_line += "Kill Failed:     ";
                         }
                     }
                 }
 
-            incomplete += string.Format("APP={0}, ", theName);
-            incomplete += string.Format("Name={0} ", app_name);
-            incomplete += "\r\n";
+            log_line += string.Format("APP={0}, ", theName);
+            log_line += string.Format("Name={0} ", app_name);
+            log_line += "\r\n";
 
-            AdjustFormWidth(incomplete);
-            L_ProcessList.Text += incomplete;
+            AdjustFormWidth(log_line);
+            L_ProcessList.Text += log_line;
             this.Update();
             return result;
             }
@@ -566,7 +566,7 @@ namespace AutoStart
         private int CloseProcess(string theName)
             {
             int result = 0;
-            string incomplete;
+            string log_line;
             Process theProcess;
             int maxIterations = 0;
 
@@ -575,20 +575,20 @@ namespace AutoStart
             string app_target = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Target", true);
             string app_arguments = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Arguments", true);
 
-            int delay_before = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.Before", true), m_DefaultDelayBefore);
-            int delay_after = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.After", true), m_DefaultDelayAfter);
+            int delay_before = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.Before", true), m_DefaultDelayBefore);
+            int delay_after = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.After", true), m_DefaultDelayAfter);
 
             theProcess = Ctrl.FindProcessByExecutableName(Path.GetFileNameWithoutExtension(app_exe), C_DirectoryLevel, false);
             if (theProcess == null)
                 {
                 // Is App Not Running?
-                incomplete = "";
-                incomplete += "NOT Running:     ";
-                incomplete += string.Format("APP={0}, ", theName);
-                incomplete += string.Format("Name={0} ", app_name);
-                incomplete += "\r\n";
-                AdjustFormWidth(incomplete);
-                L_ProcessList.Text += incomplete;
+                log_line = "";
+                log_line += "NOT Running:     ";
+                log_line += string.Format("APP={0}, ", theName);
+                log_line += string.Format("Name={0} ", app_name);
+                log_line += "\r\n";
+                AdjustFormWidth(log_line);
+                L_ProcessList.Text += log_line;
                 }
             else
                 {
@@ -610,13 +610,13 @@ namespace AutoStart
                         }
 
                     Thread.Sleep(delay_after);
-                    incomplete = "";
-                    incomplete += "Closed:          ";
-                    incomplete += string.Format("APP={0}, ", theName);
-                    incomplete += string.Format("Name={0} ", app_name);
-                    incomplete += "\r\n";
-                    AdjustFormWidth(incomplete);
-                    L_ProcessList.Text += incomplete;
+                    log_line = "";
+                    log_line += "Closed:          ";
+                    log_line += string.Format("APP={0}, ", theName);
+                    log_line += string.Format("Name={0} ", app_name);
+                    log_line += "\r\n";
+                    AdjustFormWidth(log_line);
+                    L_ProcessList.Text += log_line;
 
                     // The search is repeated so that several instances with the same executable
                     // name are closed one after another.
@@ -637,15 +637,15 @@ namespace AutoStart
         private int StartProcess(string theName)
             {
             int result = 0;
-            string incomplete;
+            string log_line;
 
             string app_name = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Name", true);
             string app_exe = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Exe", true);
             string app_target = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Target", true);
             string app_arguments = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Arguments", true);
 
-            int delay_before = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.Before", true), m_DefaultDelayBefore);
-            int delay_after = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.After", true), m_DefaultDelayAfter);
+            int delay_before = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.Before", true), m_DefaultDelayBefore);
+            int delay_after = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.After", true), m_DefaultDelayAfter);
 
             bool already_running = false;
             bool not_found_failure = false;
@@ -697,28 +697,28 @@ namespace AutoStart
                     not_found_failure = true;
                 }
 
-            incomplete = "";
+            log_line = "";
             // Only the first matching label is logged, in this order: already running, not found,
             // target saved, start failed, then succeeded. So a target saved and started in the
             // same call logs as "Target Saved".
             if (already_running)
-                incomplete += "Already Running: ";
+                log_line += "Already Running: ";
             else if (not_found_failure)
-                incomplete += "Not Found:       ";
+                log_line += "Not Found:       ";
             else if (not_found_saving)
-                incomplete += "Target Saved:    ";
+                log_line += "Target Saved:    ";
             else if (not_found_failed)
-                incomplete += "Start Failed:    ";
+                log_line += "Start Failed:    ";
             else
-                incomplete += "Start Succeeded: ";
+                log_line += "Start Succeeded: ";
 
-            incomplete += string.Format("APP={0}, ", theName);
-            incomplete += string.Format("Name={0} ", app_name);
+            log_line += string.Format("APP={0}, ", theName);
+            log_line += string.Format("Name={0} ", app_name);
 
-            incomplete += "\r\n";
+            log_line += "\r\n";
 
-            AdjustFormWidth(incomplete);
-            L_ProcessList.Text += incomplete;
+            AdjustFormWidth(log_line);
+            L_ProcessList.Text += log_line;
             this.Update();
             return result;
             }
@@ -731,15 +731,15 @@ namespace AutoStart
         private int LaunchProcess(string theName)
             {
             int result = 0;
-            string incomplete;
+            string log_line;
 
             string app_name = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Name", true);
             string app_exe = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Exe", true);
             string app_target = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Target", true);
             string app_arguments = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Arguments", true);
 
-            int delay_before = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.Before", true), m_DefaultDelayBefore);
-            int delay_after = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.After", true), m_DefaultDelayAfter);
+            int delay_before = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.Before", true), m_DefaultDelayBefore);
+            int delay_after = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, theName + ".Delay.After", true), m_DefaultDelayAfter);
 
             bool already_running = false;
             bool not_found_failure = false;
@@ -771,25 +771,25 @@ namespace AutoStart
             else
                 not_found_failure = true;
 
-            incomplete = "";
+            log_line = "";
             if (already_running)
-                incomplete += "Already Running: ";
+                log_line += "Already Running: ";
             else if (not_found_failure)
-                incomplete += "Not Found:       ";
+                log_line += "Not Found:       ";
             else if (not_found_saving)
-                incomplete += "Target Saved:    ";
+                log_line += "Target Saved:    ";
             else if (not_found_failed)
-                incomplete += "Start Failed:    ";
+                log_line += "Start Failed:    ";
             else
-                incomplete += "Start Succeeded: ";
+                log_line += "Start Succeeded: ";
 
-            incomplete += string.Format("APP={0}, ", theName);
-            incomplete += string.Format("Name={0} ", app_name);
+            log_line += string.Format("APP={0}, ", theName);
+            log_line += string.Format("Name={0} ", app_name);
 
-            incomplete += "\r\n";
+            log_line += "\r\n";
 
-            AdjustFormWidth(incomplete);
-            L_ProcessList.Text += incomplete;
+            AdjustFormWidth(log_line);
+            L_ProcessList.Text += log_line;
             this.Update();
         
             return result;
@@ -846,13 +846,13 @@ namespace AutoStart
                             }
                         catch (Exception theException)
                             {
-                            string blank = string.Format("  {0}\r\n", theException.Message);
-                            AdjustFormWidth(blank);
-                            L_ProcessList.Text += blank;
+                            string log_line = string.Format("  {0}\r\n", theException.Message);
+                            AdjustFormWidth(log_line);
+                            L_ProcessList.Text += log_line;
 
-                            blank = string.Format("  {0}\r\n", theApplicationPath);
-                            AdjustFormWidth(blank);
-                            L_ProcessList.Text += blank;
+                            log_line = string.Format("  {0}\r\n", theApplicationPath);
+                            AdjustFormWidth(log_line);
+                            L_ProcessList.Text += log_line;
                             
                             application_started = false;
                             }
@@ -871,17 +871,17 @@ namespace AutoStart
                             }
                         catch (Exception theException)
                             {
-                            string blank = string.Format("  {0}\r\n", theException.Message);
-                            AdjustFormWidth(blank);
-                            L_ProcessList.Text += blank;
+                            string log_line = string.Format("  {0}\r\n", theException.Message);
+                            AdjustFormWidth(log_line);
+                            L_ProcessList.Text += log_line;
 
-                            blank = string.Format("  {0}\r\n", theApplicationPath);
-                            AdjustFormWidth(blank);
-                            L_ProcessList.Text += blank;
+                            log_line = string.Format("  {0}\r\n", theApplicationPath);
+                            AdjustFormWidth(log_line);
+                            L_ProcessList.Text += log_line;
 
                             // Besides the AdjustFormWidth call above, this also stores the widened
                             // width as the new m_FormWidth baseline.
-                            Size size = TextRenderer.MeasureText(blank, L_ProcessList.Font);
+                            Size size = TextRenderer.MeasureText(log_line, L_ProcessList.Font);
                             m_FormWidth = Math.Max(m_FormWidth, size.Width + C_FormWidthMargin);
                             this.Width = m_FormWidth;
 
@@ -1290,10 +1290,9 @@ namespace AutoStart
             {
             // Setup the Size Thumb Wheel
             TW_SIZE.Minimum = 0;
-            string incomplete;
-            TW_SIZE.Maximum = (decimal)Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_DisplaySection, C_Sizes, true), C_Default_Sizes);
+            TW_SIZE.Maximum = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_DisplaySection, C_Sizes, true), C_Default_Sizes);
             // A current slot above the maximum, left by lowering the count, gives the last slot.
-            TW_SIZE.Value = Math.Min(TW_SIZE.Maximum, (decimal)Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_DisplaySection, C_CurrentSize, true), C_Default_Sizes));
+            TW_SIZE.Value = Math.Min(TW_SIZE.Maximum, Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_DisplaySection, C_CurrentSize, true), C_Default_Sizes));
 
             LoadConfig_FormLocation();
             LoadConfig_FormSize();
@@ -1308,25 +1307,23 @@ namespace AutoStart
 
         private void LoadConfig_ApplicationStartParameters()
             {
-            string incomplete;
 
-            m_SearchDepth = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, C_SearchDepth, true), C_Default_SearchDepth);
+            m_SearchDepth = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, C_SearchDepth, true), C_Default_SearchDepth);
 
-            m_DefaultDelayBefore = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, C_DelayBefore, true), C_DefaultDelay);
-            m_DefaultDelayAfter = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, C_DelayAfter, true), C_DefaultDelay);
+            m_DefaultDelayBefore = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, C_DelayBefore, true), C_DefaultDelay);
+            m_DefaultDelayAfter = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_ApplicationsSection, C_DelayAfter, true), C_DefaultDelay);
             // An AutoSave value that is not YES/TRUE/1 or NO/FALSE/0 reads as false. This replaces
             // the true the field starts with.
-            m_AutoSave = (Conv.ConvertToBoolean(incomplete = Globals.ConfigFile.GetParameter(C_ApplicationsSection, C_AutoSave, true), false, "YES,TRUE,1", "NO,FALSE,0"));
+            m_AutoSave = (Conv.ConvertToBoolean(Globals.ConfigFile.GetParameter(C_ApplicationsSection, C_AutoSave, true), false, "YES,TRUE,1", "NO,FALSE,0"));
             }
 
         private void LoadConfig_FormLocation()
             {
-            string incomplete;
             // SET FORM LOCATION
             Point location = new Point(0, 0); 
 
-            location.X = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_DisplaySection, C_FormLocationX, true), C_Default_PositionX);
-            location.Y = Conv.StringToInt32(incomplete = Globals.ConfigFile.GetParameter(C_DisplaySection, C_FormLocationY, true), C_Default_PositionY);
+            location.X = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_DisplaySection, C_FormLocationX, true), C_Default_PositionX);
+            location.Y = Conv.StringToInt32(Globals.ConfigFile.GetParameter(C_DisplaySection, C_FormLocationY, true), C_Default_PositionY);
             // Zero or negative coordinates are replaced by 10. A minimized window reports a large
             // negative position, which must not be restored.
             if (location.X < 1) location.X = C_Default_PositionX; // Ignore Minimized Forms
