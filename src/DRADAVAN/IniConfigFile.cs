@@ -156,7 +156,7 @@ namespace DRADAVAN
         {
             int aRetVal = 0;
             String aEditor;
-            String aCommaPattern = @"\.exe";
+            String aExePattern = @"\.exe";
 
             // Use the requested editor or the one from the configuration file
             if (theEditor.Length > 0)
@@ -170,7 +170,7 @@ namespace DRADAVAN
 
             // Any name containing ".exe" is used as given. Other names map NOTEPAD or WORDPAD to
             // their executables, and anything else maps to the default editor.
-            if (Regex.IsMatch(aEditor, aCommaPattern, RegexOptions.IgnoreCase))
+            if (Regex.IsMatch(aEditor, aExePattern, RegexOptions.IgnoreCase))
             {
                 // We have a .EXE Filename so do not force uppercase
             }
@@ -362,19 +362,19 @@ namespace DRADAVAN
                 aSpacingString = "";
 
                 // Calculate Spaces and Tabs
-                aSpacesRequired = (theColumn - 1) / 8;
+                aTabsRequired = (theColumn - 1) / 8;
                 int aColumnTabCol = (aLenKeyValue - 1) / 8;
-                aSpacesRequired = aSpacesRequired - aColumnTabCol;
-                if (aSpacesRequired > 0)
-                    aTabsRequired = (theColumn - 1) % 8;
+                aTabsRequired = aTabsRequired - aColumnTabCol;
+                if (aTabsRequired > 0)
+                    aSpacesRequired = (theColumn - 1) % 8;
                 else
-                    aTabsRequired = theColumn - aLenKeyValue;
+                    aSpacesRequired = theColumn - aLenKeyValue;
 
                 // Generate a Tab Padded String
-                for (int k = 0; k < aSpacesRequired; k++)
+                for (int k = 0; k < aTabsRequired; k++)
                     aSpacingString = aSpacingString + "\t";
 
-                for (int i = 0; i < aTabsRequired; i++)
+                for (int i = 0; i < aSpacesRequired; i++)
                     aSpacingString = aSpacingString + " ";
 
             }
@@ -397,26 +397,26 @@ namespace DRADAVAN
             // Do not process if the section is not found
             if (aSectionStringOffset >= 0)
             {
-                int aSectionHeaderOffset = -1;
+                int aDividerOffset = -1;
                 // Scans back from the section header through the line above it. A ';' that opens
                 // that line is taken to be the start of its divider line; with none, nothing is cut.
                 for (int j = aSectionStringOffset; j >= 0; j--)
                 {
-                    String aLine = aBuffer.Substring(j, 1);
-                    if (aLine == ";" && (j == 0 || aBuffer.Substring(j - 1, 1) == "\n"))
+                    String aCharacter = aBuffer.Substring(j, 1);
+                    if (aCharacter == ";" && (j == 0 || aBuffer.Substring(j - 1, 1) == "\n"))
                     {
-                        aSectionHeaderOffset = j;
+                        aDividerOffset = j;
                         break;
                     }
-                    if (aLine == "\n" && j < aSectionStringOffset - 1) break;
+                    if (aCharacter == "\n" && j < aSectionStringOffset - 1) break;
                 }
 
                 // Remove the Section Comments before the Section Definition
-                if (aSectionHeaderOffset > 1)
+                if (aDividerOffset > 1)
                 {
                     // Cuts from two characters before that ';' (the preceding CR/LF) up to the
                     // header. This assumes the divider layout written by WriteDivider.
-                    aBuffer = aBuffer.Substring(0, aSectionHeaderOffset - 2) + aBuffer.Substring(aSectionStringOffset);
+                    aBuffer = aBuffer.Substring(0, aDividerOffset - 2) + aBuffer.Substring(aSectionStringOffset);
 
                     // Write the file
                     File.WriteAllText(theConfigFilename, aBuffer);
@@ -572,20 +572,20 @@ namespace DRADAVAN
 
             // Update the Configuration File Access Information
             String theBuffer;
-            String aKeyword = "ConfigControl";
+            String aControlSection = "ConfigControl";
             int aColumn = 33;
 
             // Update the Configuration File Access Information
             String aKey = "Accessed";
             theBuffer = DateTime.Now.ToString();
             theBuffer = theBuffer + CommentSpacing(aKey, theBuffer, aColumn) + "; Access DTG";
-            WritePrivateProfileString(aKeyword, aKey, theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, aKey, theBuffer, m_ConfigFilename);
 
             // Update the Application Information
             aKey = "Application";
             theBuffer = APP.GetApplicationConfigInfo();
             theBuffer = theBuffer + CommentSpacing(aKey, theBuffer, aColumn) + "; Application INFO";
-            WritePrivateProfileString(aKeyword, "Application", theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, "Application", theBuffer, m_ConfigFilename);
 
 
             // Return the Section List
@@ -647,20 +647,20 @@ namespace DRADAVAN
 
             // Update the Configuration File Access Information
             String theBuffer;
-            String aKeyword = "ConfigControl";
+            String aControlSection = "ConfigControl";
             int aColumn = 33;
 
             // Update the Configuration File Access Information
             String aTag = "Accessed";
             theBuffer = DateTime.Now.ToString();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Access DTG";
-            WritePrivateProfileString(aKeyword, aTag, theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, aTag, theBuffer, m_ConfigFilename);
 
             // Update the Application Information
             aTag = "Application";
             theBuffer = APP.GetApplicationConfigInfo();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Application INFO";
-            WritePrivateProfileString(aKeyword, "Application", theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, "Application", theBuffer, m_ConfigFilename);
 
             return aKeyList;
         }  // public string[] GetKeys(string theSection)
@@ -689,19 +689,19 @@ namespace DRADAVAN
 
             // Update the Configuration File Access Information
             String theBuffer;
-            String aKeyword = "ConfigControl";
+            String aControlSection = "ConfigControl";
             int aColumn = 33;
 
             String aTag = "Accessed";
             theBuffer = DateTime.Now.ToString();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Access DTG";
-            WritePrivateProfileString(aKeyword, aTag, theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, aTag, theBuffer, m_ConfigFilename);
 
             // Update the Application Information
             aTag = "Application";
             theBuffer = APP.GetApplicationConfigInfo();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Application INFO";
-            WritePrivateProfileString(aKeyword, "Application", theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, "Application", theBuffer, m_ConfigFilename);
 
             return aResult;
         }  // public bool GetFirstParameter()
@@ -745,19 +745,19 @@ namespace DRADAVAN
 
             // Update the Configuration File Access Information
             String theBuffer;
-            String aKeyword = "ConfigControl";
+            String aControlSection = "ConfigControl";
             int aColumn = 33;
 
             String aTag = "Accessed";
             theBuffer = DateTime.Now.ToString();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Access DTG";
-            WritePrivateProfileString(aKeyword, aTag, theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, aTag, theBuffer, m_ConfigFilename);
 
             // Update the Application Information
             aTag = "Application";
             theBuffer = APP.GetApplicationConfigInfo();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Application INFO";
-            WritePrivateProfileString(aKeyword, "Application", theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, "Application", theBuffer, m_ConfigFilename);
 
             return aResult;
         }  // public bool GetNextParameter()
@@ -775,19 +775,19 @@ namespace DRADAVAN
 
             // Update the Configuration File Access Information
             String theBuffer;
-            String aKeyword = "ConfigControl";
+            String aControlSection = "ConfigControl";
             int aColumn = 33;
 
             String aTag = "Accessed";
             theBuffer = DateTime.Now.ToString();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Access DTG";
-            WritePrivateProfileString(aKeyword, aTag, theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, aTag, theBuffer, m_ConfigFilename);
 
             // Update the Application Information
             aTag = "Application";
             theBuffer = APP.GetApplicationConfigInfo();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Application INFO";
-            WritePrivateProfileString(aKeyword, "Application", theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, "Application", theBuffer, m_ConfigFilename);
 
             return aResult;
         }  // public string GetCurrentSection()
@@ -808,19 +808,19 @@ namespace DRADAVAN
 
             // Update the Configuration File Access Information
             String theBuffer;
-            String aKeyword = "ConfigControl";
+            String aControlSection = "ConfigControl";
             int aColumn = 33;
 
             String aTag = "Accessed";
             theBuffer = DateTime.Now.ToString();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Access DTG";
-            WritePrivateProfileString(aKeyword, aTag, theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, aTag, theBuffer, m_ConfigFilename);
 
             // Update the Application Information
             aTag = "Application";
             theBuffer = APP.GetApplicationConfigInfo();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Application INFO";
-            WritePrivateProfileString(aKeyword, "Application", theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, "Application", theBuffer, m_ConfigFilename);
 
             return aResult;
         }  // public string GetCurrentkey()
@@ -839,19 +839,19 @@ namespace DRADAVAN
 
             // Update the Configuration File Access Information
             String theBuffer;
-            String aKeyword = "ConfigControl";
+            String aControlSection = "ConfigControl";
             int aColumn = 33;
 
             String aTag = "Accessed";
             theBuffer = DateTime.Now.ToString();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Access DTG";
-            WritePrivateProfileString(aKeyword, aTag, theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, aTag, theBuffer, m_ConfigFilename);
 
             // Update the Application Information
             aTag = "Application";
             theBuffer = APP.GetApplicationConfigInfo();
             theBuffer = theBuffer + CommentSpacing(aTag, theBuffer, aColumn) + "; Application INFO";
-            WritePrivateProfileString(aKeyword, "Application", theBuffer, m_ConfigFilename);
+            WritePrivateProfileString(aControlSection, "Application", theBuffer, m_ConfigFilename);
 
             return aResult;
         }  // public string GetCurrentValue()
