@@ -84,7 +84,6 @@ namespace DRADAVAN
             Uri aURL;
             WebRequest aRequest;
             WebResponse aResponse;
-            byte[] aByteBuffer = new byte[60000];
 
             theResultString = theResultString + String.Format("URL={0}\r\n", theURL);
 
@@ -103,12 +102,12 @@ namespace DRADAVAN
                 theResultString = theResultString + String.Format("Content length is {0}\r\n", aResponse.ContentLength);
                 theResultString = theResultString + String.Format("Content type is {0}\r\n", aResponse.ContentType);
 
-                Stream anotherStream = aResponse.GetResponseStream();
-                StreamReader anotherSreader = new StreamReader(anotherStream, Encoding.UTF8);
+                Stream aStream = aResponse.GetResponseStream();
+                StreamReader aReader = new StreamReader(aStream, Encoding.UTF8);
 
-                m_HtmlString = anotherSreader.ReadToEnd();
+                m_HtmlString = aReader.ReadToEnd();
                 aResponse.Close();
-                anotherSreader.Close();
+                aReader.Close();
             }
             catch (System.Exception ex)
             {
@@ -128,7 +127,6 @@ namespace DRADAVAN
             Uri aURL;
             WebRequest aRequest;
             WebResponse aResponse;
-            byte[] aByteBuffer = new byte[60000];
 
             theResult = theResult + String.Format("URL={0}\r\n", m_URL);
 
@@ -144,12 +142,12 @@ namespace DRADAVAN
                 theResult = theResult + String.Format("Content length is {0}\r\n", aResponse.ContentLength);
                 theResult = theResult + String.Format("Content type is {0}\r\n", aResponse.ContentType);
 
-                Stream anotherStream = aResponse.GetResponseStream();
-                StreamReader anotherSreader = new StreamReader(anotherStream, Encoding.UTF8);
+                Stream aStream = aResponse.GetResponseStream();
+                StreamReader aReader = new StreamReader(aStream, Encoding.UTF8);
 
-                m_HtmlString = anotherSreader.ReadToEnd();
+                m_HtmlString = aReader.ReadToEnd();
                 aResponse.Close();
-                anotherSreader.Close();
+                aReader.Close();
             }
             catch (System.Exception ex)
             {
