@@ -466,7 +466,6 @@ namespace DRADAVAN
             //IDENTIFY DIALOG
             string iniFileContents;
             string iniSectionsContents;
-            ArrayList alSectionPositions = new ArrayList();
             string newFilePath;
             DialogResult dialogResult;
             dialogResult = openFileDialog.ShowDialog();

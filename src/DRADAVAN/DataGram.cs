@@ -75,12 +75,12 @@ namespace DRADAVAN
             if (m_Name != null)
                 aBuffer.AddRange(BitConverter.GetBytes(System.Text.Encoding.UTF8.GetByteCount(m_Name)));
             else
-                aBuffer.AddRange(BitConverter.GetBytes((Int32)0));
+                aBuffer.AddRange(BitConverter.GetBytes(0));
 
             if (m_Message != null)
                 aBuffer.AddRange(BitConverter.GetBytes(System.Text.Encoding.UTF8.GetByteCount(m_Message)));
             else
-                aBuffer.AddRange(BitConverter.GetBytes((Int32)0));
+                aBuffer.AddRange(BitConverter.GetBytes(0));
 
             // Process the Name and Message
             if (m_Name != null)
