@@ -75,6 +75,8 @@ namespace Tests
             Assert.Contains("Config File: " + aOther + "\r\nREM other\r\n", Run(aDefault, "other.ini"));
             Assert.Contains("REM other\r\n", Run(aDefault, "config=other.ini"));
             Assert.Contains("Config File: " + aOther + "\r\nREM second\r\n", Run(aDefault, "CONFIG=" + aOther, "ACTIONS=Second"));
+            File.WriteAllText(aOther, "[Actions]\nREM lf one\nREM lf two\n");
+            Assert.Contains("Config File: " + aOther + "\r\nREM lf one\r\nREM lf two\r\n", Run(aDefault, "other.ini"));
             // Arguments that are refused leave the default config and section in force.
             Assert.Contains("REM default\r\n", Run(aDefault, "a=b=c", "COMMAND=other.ini"));
         }

@@ -897,8 +897,8 @@ namespace DRADAVAN
         }  // public String StripComments(String theLine
 
         /// <summary>
-        /// Counts lines by '\n' and then splits on '\r', skipping two characters, so CRLF line
-        /// endings are assumed. An empty section yields an empty array.
+        /// Counts and splits lines by '\n' and drops the '\r' before it, so CRLF and LF line
+        /// endings give the same lines. An empty section yields an empty array.
         /// </summary>
         public String[] GetSectionLines(String theSectionName, String theFilename = "", Boolean theNameIsIncluded = false, Boolean theCommentIsIncluded = false)
         {
@@ -928,7 +928,7 @@ namespace DRADAVAN
 
                 if (aSection == null) break;
                 if (j >= aSection.Length) break;
-                k = aSection.IndexOf('\r', j);
+                k = aSection.IndexOf('\n', j);
                 if (k < 0)
                 {
                     aStringList[i] = theCommentIsIncluded ? aSection.Substring(j) : StripComments(aSection.Substring(j));
@@ -940,12 +940,12 @@ namespace DRADAVAN
                     break;
                 }
 
-                String aLine = aSection.Substring(j, k - j);
+                String aLine = aSection.Substring(j, k - j).TrimEnd('\r');
                 if (theCommentIsIncluded == false) aLine = StripComments(aLine);
                 aStringList[i] = aLine;
                 i = i + 1;
 
-                j = k + 2;
+                j = k + 1;
 
                 if (i >= aLength) break;
 
@@ -956,7 +956,7 @@ namespace DRADAVAN
 
         /// <summary>
         /// An empty filename falls back to the global config file. Without the name, the offset
-        /// skips "[", the name, "]" and CRLF (name length + 4).
+        /// skips "[", the name, "]" and two more characters (CRLF), or one if it is a lone LF.
         /// </summary>
         public String GetSection(String theSectionName, String theFilename = "", Boolean theNameIsIncluded = false)
         {
@@ -970,13 +970,14 @@ namespace DRADAVAN
             String aFileString = File.ReadAllText(aFilename);
             String aSectionString = "[" + theSectionName + "]";
 
-            // Strip out the section and skip the CR/LF
+            // Strip out the section and skip the CR/LF or LF
             int aSectionStringOffset = aFileString.IndexOf(aSectionString);
             if (aSectionStringOffset >= 0)
             {
                 if (theNameIsIncluded == false)
                 {
-                    aSectionStringOffset = aSectionStringOffset + theSectionName.Length + 4;
+                    aSectionStringOffset = aSectionStringOffset + aSectionString.Length;
+                    aSectionStringOffset = aSectionStringOffset + (String.Compare(aFileString, aSectionStringOffset, "\n", 0, 1, StringComparison.Ordinal) == 0 ? 1 : 2);
                 }
 
                 // The section ends at the next '[' anywhere, including one inside a value or a
